@@ -58,7 +58,8 @@ public class Case : MonoBehaviour {
     // Méthode appelée à chaque frame
     private void Update()
     {
-        //Pour selectionner un type de piece avec les touches du clavier
+        //Pour selectionner un type de piece avec les touches du clavier : une seule case lit les touches, sinon chaque case basculerait la selection
+        if(gameObject == Main.tabCase[0]){
         if(Input.GetKeyDown(KeyCode.A)){
             curseur(GameObject.Find("pion"));
         }
@@ -76,6 +77,7 @@ public class Case : MonoBehaviour {
         }
         if(Input.GetKeyDown(KeyCode.Y)){
             curseur(GameObject.Find("dame"));
+        }
         }
 
         //Pour faire suivre à la piece et sa portée posée la piece suivant la souris

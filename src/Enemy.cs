@@ -128,11 +128,12 @@ public class Enemy : MonoBehaviour {
     }
 
     /// <summary>
-    /// Progress score: the waypoint index dominates, and among enemies at the same waypoint the
-    /// later arrival time ranks higher. Waypoint 3 reached at t=12 gives 312.
+    /// Distance to the end of the path: the waypoints left dominate, and among enemies at the same
+    /// waypoint the one that reached it first scores lower. With 5 waypoints, waypoint 3 reached at
+    /// t=12 gives 212.
     /// </summary>
     public float distanceArrivee() {
-        return currentWaypoint * 100 + tempsDernierWaypoint;
+        return (waypoints.Length - currentWaypoint) * 100 + tempsDernierWaypoint;
     }
 
 

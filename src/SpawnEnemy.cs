@@ -32,7 +32,7 @@ public class SpawnEnemy : MonoBehaviour
             int lengthEnemy = waves[i].enemyDeLaWave.Length;
             // The first enemy of a wave waits TempsEntreWaves seconds, later ones wait
             // spawnInterval.
-            if ((nombreEnemySpawn==0 && tempsDepuisDernierSpawn > TempsEntreWaves) || tempsDepuisDernierSpawn > spawnInterval)
+            if ((nombreEnemySpawn==0 && tempsDepuisDernierSpawn > TempsEntreWaves) || (nombreEnemySpawn > 0 && tempsDepuisDernierSpawn > spawnInterval))
             {
                 if (nombreEnemySpawn < lengthEnemy)
                 {

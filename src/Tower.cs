@@ -169,7 +169,7 @@ public abstract class Tower : MonoBehaviour
 
     /// <summary>
     /// Power bar logic per type: Pion and Roi charge through damage dealt, 3000 and 10000; Dame
-    /// counts down while her power is active, then halves AS; the others charge over cdPouvoir
+    /// counts down while her power is active, then divides AS by 4; the others charge over cdPouvoir
     /// seconds. Having BarreCdPouvoirPleineCD means the power can be used.
     /// </summary>
     protected void pouvoirCd()
@@ -220,9 +220,8 @@ public abstract class Tower : MonoBehaviour
         }
         else if (GetType().Name == "Dame" && gameObject.GetComponent<Dame>().PouvoirDameActif && (Time.time - tempsDebutCdPouvoir > gameObject.GetComponent<Dame>().DureePouvoirDame))
         {
-            // Reverses the Dame power's doubling and restarts the cooldown once its duration is
-            // over.
-            AS /= 2;
+            // Reverses the Dame power's x4 and restarts the cooldown once its duration is over.
+            AS /= 4;
             gameObject.GetComponent<Dame>().PouvoirDameActif = false;
             tempsDebutCdPouvoir = Time.time;
         }

@@ -28,6 +28,18 @@ public static class Partie
         foreach (string commande in commandes) Hud = Commandes.Executer(commande);
     }
 
+    public static Main Main
+    {
+        get { return GameObject.Find("Main Camera").GetComponent<Main>(); }
+    }
+
+    /// <summary>Selects a piece with its key and places it on the square (x, y).</summary>
+    public static T Placer<T>(string touche, int x, int y) where T : Tower
+    {
+        Jouer("key " + touche, "mouse " + x + " " + y, "click " + x + " " + y, "wait 0.1");
+        return Moteur.Objets.Select(o => o.GetComponent<T>()).LastOrDefault(t => t != null && t.transform.position.x == x && t.transform.position.y == y);
+    }
+
     public static GameObject[] Objets(string nom)
     {
         return Moteur.Objets.Where(o => o.name == nom).ToArray();
