@@ -64,7 +64,7 @@ public static class Commandes
     {
         Vector3 p = go.transform.position;
         SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
-        return string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##}, {3:0.##}){4}", go.name, p.x, p.y, p.z,
+        return string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##}, {3:0.##}){4}", go.name, p.x + 0f, p.y + 0f, p.z + 0f,
             sprite == null ? "" : sprite.enabled ? " shown" : " hidden");
     }
 }

@@ -37,7 +37,14 @@ public static class Partie
     public static T Placer<T>(string touche, int x, int y) where T : Tower
     {
         Jouer("key " + touche, "mouse " + x + " " + y, "click " + x + " " + y, "wait 0.1");
-        return Moteur.Objets.Select(o => o.GetComponent<T>()).LastOrDefault(t => t != null && t.transform.position.x == x && t.transform.position.y == y);
+        return Moteur.Objets.Select(o => o.GetComponent<T>()).LastOrDefault(t => t != null && !t.original && t.transform.position.x == x && t.transform.position.y == y);
+    }
+
+    /// <summary>Runs frames until the condition holds, for at most the given seconds of play.</summary>
+    public static bool AttendreQue(Func<bool> condition, float secondes)
+    {
+        for (float t = 0; t < secondes && !condition(); t += Moteur.Pas) Moteur.Frame();
+        return condition();
     }
 
     public static GameObject[] Objets(string nom)
