@@ -17,7 +17,7 @@ public static class ScenePartie
     {
         Moteur.Vider();
         foreach (string nom in new[] { "upgrade", "upgradeAura1", "upgradeAura2", "barreCdPouvoir", "barreCdPouvoirPleine" })
-            Moteur.Enregistrer(nom, Moteur.FairePrefab(Sprite(nom, 0, 0, 0)));
+            Moteur.Enregistrer(nom, Prefab(nom));
         foreach (string nom in new[] { "pieceVenteSon", "sonProjectile", "sonProjectileFou" })
             Moteur.Enregistrer(nom, new AudioClip(nom));
 
@@ -77,7 +77,7 @@ public static class ScenePartie
         }
         GameObject vente = Sprite("IconeVente", 10, 0, 0);
         vente.AddComponent<BoxCollider2D>();
-        vente.AddComponent<IconeVente>().iconeSouris = Moteur.FairePrefab(Sprite("iconeSouris", 0, 0, 0));
+        vente.AddComponent<IconeVente>().iconeSouris = Prefab("iconeSouris");
     }
 
     static GameObject Objet(string nom, float x, float y, float z, string tag = "Untagged")
