@@ -10,8 +10,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class ScenePartie
 {
-    public static readonly Vector3[] Chemin = { new Vector3(-1, 6, 0), new Vector3(5, 6, 0), new Vector3(5, 1, 0), new Vector3(8, 1, 0) };
-    public static readonly string[] Pieces = { "pion", "cavalier", "fou", "tour", "roi", "dame" };
+    static readonly Vector3[] Chemin = { new Vector3(-1, 6, 0), new Vector3(5, 6, 0), new Vector3(5, 1, 0), new Vector3(8, 1, 0) };
+    static readonly string[] Pieces = { "pion", "cavalier", "fou", "tour", "roi", "dame" };
 
     public static void Construire(string difficulte)
     {

@@ -144,8 +144,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return enfants.Count; } }
-
         public Transform GetChild(int index) { return enfants[index]; }
 
         // A copy, so that children destroyed while a loop walks them do not break it.
