@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Straight-line projectile for the Fou power: each frame it moves toward a point offset by (X, Y)
-/// from where it is now, at 6 units per second.
+/// Straight-line projectile for the Fou power: it moves toward the point offset by (X, Y) from
+/// where it started, at 6 units per second, and is destroyed there.
 /// </summary>
 public class ProjectileFouPouvoir : MonoBehaviour {
 
@@ -10,6 +10,7 @@ public class ProjectileFouPouvoir : MonoBehaviour {
     private int x;
     private int y;
     private AudioClip son;
+    private Vector3 finalPosition;
 
     public int X{
         get{ return x; }
@@ -27,15 +28,13 @@ public class ProjectileFouPouvoir : MonoBehaviour {
 	void Start () {
         son = Resources.Load<AudioClip>("sonProjectileFou");
         AudioSource.PlayClipAtPoint(son, new Vector3(transform.position.x, transform.position.y, 0));
+        finalPosition = new Vector3(transform.position.x + X, transform.position.y + Y, transform.position.z);
 	}
 	
 	// Update is called once per frame
 	void Update () {
         Vector3 startPosition = transform.position;
-        Vector3 finalPosition = new Vector3(transform.position.x + X, transform.position.y + Y, transform.position.z);
         transform.position = Vector3.MoveTowards(startPosition, finalPosition, Time.deltaTime * 6);
-        // The target is recomputed from the current position every frame, so it keeps moving away
-        // and this equality is rarely reached.
         if (gameObject.transform.position.Equals(finalPosition))
         { Destroy(gameObject); } 
 	}

@@ -3,8 +3,9 @@ using UnityEngine;
 
 public class Range : MonoBehaviour {
     public Tower tower;
-    private float boostRoi = 1.5f;
-    private int lvlEntree = 1;
+    // Boost and Roi level given to each tower, so that each one is swapped when the Roi levels up.
+    private Dictionary<GameObject, float> boostRoi = new Dictionary<GameObject, float>();
+    private Dictionary<GameObject, int> lvlEntree = new Dictionary<GameObject, int>();
 
     // Use this for initialization
     void Start()
@@ -33,9 +34,9 @@ public class Range : MonoBehaviour {
             }
         } else if(tower.GetType().Name == "Roi" && other.gameObject.tag.Equals("noir") ){
            
-           // Runs again when the Roi's level has changed since the last boost, so the boost
+           // Runs again when the Roi's level has changed since this tower's boost, so the boost
            // already given can be swapped for the new level's value.
-           if (!tower.gameObject.GetComponent<Roi>().towerInRange.Contains(other.gameObject) || tower.Lvl != lvlEntree)
+           if (!tower.gameObject.GetComponent<Roi>().towerInRange.Contains(other.gameObject) || tower.Lvl != lvlEntree[other.gameObject])
            {
                if (!tower.original)
                {
@@ -47,24 +48,24 @@ public class Range : MonoBehaviour {
                     {
                     // Undo the old boost with the old factor before boostRoi is replaced below;
                     // doing it after the change would leave AS wrong.
-                    other.gameObject.GetComponent<Tower>().AS = other.gameObject.GetComponent<Tower>().AS / boostRoi;
+                    other.gameObject.GetComponent<Tower>().AS = other.gameObject.GetComponent<Tower>().AS / boostRoi[other.gameObject];
                     }
-                lvlEntree = tower.Lvl;
+                lvlEntree[other.gameObject] = tower.Lvl;
                     // Level 1, 2 and 3 give a 1.5x, 1.75x and 2x attack speed boost.
-                    if (lvlEntree == 1)
+                    if (lvlEntree[other.gameObject] == 1)
                     {
-                   boostRoi = 1.5f;
+                   boostRoi[other.gameObject] = 1.5f;
                     }
-                    if (lvlEntree == 2)
+                    if (lvlEntree[other.gameObject] == 2)
                     {
-                   boostRoi = 1.75f;
+                   boostRoi[other.gameObject] = 1.75f;
                     }
-                    if (lvlEntree == 3)
+                    if (lvlEntree[other.gameObject] == 3)
                     {
-                   boostRoi = 2f;
+                   boostRoi[other.gameObject] = 2f;
                     }
 
-                    other.gameObject.GetComponent<Tower>().AS = other.gameObject.GetComponent<Tower>().AS * boostRoi;
+                    other.gameObject.GetComponent<Tower>().AS = other.gameObject.GetComponent<Tower>().AS * boostRoi[other.gameObject];
                }
            }
 
@@ -82,9 +83,7 @@ public class Range : MonoBehaviour {
         {
             
             tower.gameObject.GetComponent<Roi>().towerInRange.Remove(other.gameObject);
-            // Divides by the current factor, which matches what was applied only if the level did
-            // not change after this tower was boosted.
-            other.gameObject.GetComponent<Tower>().AS = other.gameObject.GetComponent<Tower>().AS / boostRoi;
+            other.gameObject.GetComponent<Tower>().AS = other.gameObject.GetComponent<Tower>().AS / boostRoi[other.gameObject];
         }
     }
 }

@@ -16,12 +16,15 @@ public class PouvoirsTests
         Partie.Demarrer();
         Fou fou = Partie.Placer<Fou>("E", 1, 2);
         Assert.Single(Marqueurs());
-        Partie.Jouer("click 1 2", "wait 10");
+        Partie.Jouer("click 1 2");
         Assert.Equal(4, Partie.Objets("ProjectileFouPouvoir(Clone)").Length);
+        Partie.Jouer("wait 10");
+        // Chaque tir s'arrête à (8, 8) de son départ et disparaît.
+        Assert.Empty(Partie.Objets("ProjectileFouPouvoir(Clone)"));
         Assert.Empty(Marqueurs());
         Assert.Equal(0.5f, fou.BarreCdPouvoir.transform.localScale.x, 2);
         Partie.Jouer("click 1 2");
-        Assert.Equal(4, Partie.Objets("ProjectileFouPouvoir(Clone)").Length);
+        Assert.Empty(Partie.Objets("ProjectileFouPouvoir(Clone)"));
         Partie.Jouer("wait 10.1");
         Assert.Single(Marqueurs());
     }
@@ -132,6 +135,7 @@ public class PouvoirsTests
         Pion pion = Partie.Placer<Pion>("A", 1, 2);
         Assert.Equal(1.5f, pion.AS);
         Partie.Jouer("rclick 2 2", "wait 0.1");
+        Assert.Equal(1.75f, pion.AS, 4);
         Cavalier cavalier = Partie.Placer<Cavalier>("Z", 3, 2);
         Partie.Jouer("wait 0.1");
         Assert.Equal(3.5f, cavalier.AS, 4);
