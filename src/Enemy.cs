@@ -129,11 +129,12 @@ public class Enemy : MonoBehaviour {
 
     /// <summary>
     /// Distance to the end of the path: the waypoints left dominate, and among enemies at the same
-    /// waypoint the one that reached it first scores lower. With 5 waypoints, waypoint 3 reached at
-    /// t=12 gives 212.
+    /// waypoint the one that reached it first scores lower. The time term is the arrival time as a
+    /// share of the time now, under 100, so it never outweighs a waypoint however long the game
+    /// runs. With 5 waypoints, waypoint 3 reached at t=12 when the time is 24 gives 249.5.
     /// </summary>
     public float distanceArrivee() {
-        return (waypoints.Length - currentWaypoint) * 100 + tempsDernierWaypoint;
+        return (waypoints.Length - currentWaypoint) * 100 + 99 * tempsDernierWaypoint / Time.time;
     }
 
 
