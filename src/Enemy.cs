@@ -162,6 +162,7 @@ public class Enemy : MonoBehaviour {
             }
             //On supprime l'enemy 
             Destroy(gameObject);     
+            return;
         }
 
 

@@ -59,7 +59,7 @@ public class Main : MonoBehaviour {
         tabCase = GameObject.FindGameObjectsWithTag("case");
 
         //Quantité d'argent différente selon la difficulté
-        if (difficulte == "difficile" || difficulte == "HR"){
+        if (difficulte == "difficile" || difficulte == "HR" || difficulte == "DTHR"){
 			Gold = 500;
         }
 		else if (difficulte == "facile"|| difficulte == "EZ"){
