@@ -154,7 +154,7 @@ public class Case : MonoBehaviour {
     }
 
 
-    //Méthode instanciant une nouvelle Tour POINT 7
+    //Méthode instanciant une nouvelle Tour
     private void OnMouseDown(){
 
         // Placing a piece calls curseur with that same piece, which goes through the cancel branch

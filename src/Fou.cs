@@ -18,7 +18,7 @@ public class Fou : Tower
 	private Fou(){
         Prix = 600;
         Atq = 10;
-        // AS is read in Tower, which is not shown; its unit is not established here.
+        // AS is shots per second: Tower fires every 1 / AS seconds.
         AS = 10f;      
 
     }
