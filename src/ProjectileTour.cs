@@ -26,13 +26,12 @@ public class ProjectileTour : Projectile
             Vector3 startPosition = transform.position;
             Vector3 finalPosition = Cible.transform.position;
             float distance = Vector3.Distance(startPosition, finalPosition);
-            // Name aside, this is travel time: distance divided by speed 0.1, for example 2 units
-            // gives 20 s.
-            float vitesseProjectiletotal = distance / Vitesse;
-            float distanceParcourue = Time.time - TempsCreation;
+            // Travel time: distance divided by speed 0.1, for example 2 units gives 20 s.
+            float dureeTrajet = distance / Vitesse;
+            float tempsEcoule = Time.time - TempsCreation;
             // The lerp starts from the current position each frame, so the fraction of elapsed
             // time over total time only grows and the shot closes in faster than linear.
-            gameObject.transform.position = Vector3.Lerp(startPosition, finalPosition, distanceParcourue / vitesseProjectiletotal);
+            gameObject.transform.position = Vector3.Lerp(startPosition, finalPosition, tempsEcoule / dureeTrajet);
             if (gameObject.transform.position.Equals(finalPosition))
             {
                 Destroy(gameObject);
