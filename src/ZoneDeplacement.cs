@@ -33,8 +33,8 @@ public class ZoneDeplacement : MonoBehaviour
 
     void OnMouseDown()
     {
-        bool isGood = false;
-        GameObject valueTower = null;
+        bool echange = false;
+        GameObject towerEchangee = null;
         foreach (GameObject c in Main.tabCase)
         {
             // Cells are matched by exact float equality, so the zone must sit exactly on a cell's
@@ -43,7 +43,7 @@ public class ZoneDeplacement : MonoBehaviour
             {
                 cavalierMouvant.GetComponent<AudioSource>().PlayOneShot(cavalierMouvant.GetComponent<AudioSource>().clip);
                 //On recupere la tour sur la case
-                valueTower = c.GetComponent<Case>().Tower;
+                towerEchangee = c.GetComponent<Case>().Tower;
                 //On place le cavalier sur la case
                 c.GetComponent<Case>().Tower = cavalierMouvant;
                 cavalierMouvant.transform.position = new Vector3(c.transform.position.x, c.transform.position.y, cavalierMouvant.transform.position.z);
@@ -67,31 +67,31 @@ public class ZoneDeplacement : MonoBehaviour
                 {
                     // Tells the second pass to hand the swapped tower to the old cell instead of
                     // freeing it.
-                    isGood = true;
+                    echange = true;
                     //Resout le probleme d'inversion
-                    valueTower.transform.position = new Vector3(x, y, valueTower.transform.position.z);
-                    valueTower.GetComponent<Tower>().Range.transform.position = new Vector3(x, y, valueTower.GetComponent<Tower>().Range.transform.position.z);
+                    towerEchangee.transform.position = new Vector3(x, y, towerEchangee.transform.position.z);
+                    towerEchangee.GetComponent<Tower>().Range.transform.position = new Vector3(x, y, towerEchangee.GetComponent<Tower>().Range.transform.position.z);
                     //On bouge la fleche d'amélioration
-                    valueTower.GetComponent<Tower>().FlecheUpgrade.transform.position = new Vector3(x + 0.25f, y + 0.25f, -0.05f);
+                    towerEchangee.GetComponent<Tower>().FlecheUpgrade.transform.position = new Vector3(x + 0.25f, y + 0.25f, -0.05f);
                     //On bouge la barre de CD de l'ancienne tour
-                    if (valueTower.GetComponent<Tower>().GetType().Name != "Cavalier")
+                    if (towerEchangee.GetComponent<Tower>().GetType().Name != "Cavalier")
                     {
                         // A knight has no cooldown bar here, so only other tower types move
                         // theirs.
-                        valueTower.GetComponent<Tower>().BarreCdPouvoir.transform.position = new Vector3(x - 0.3f, y - 0.3f, -0.1f);
-                        if (valueTower.GetComponent<Tower>().BarreCdPouvoirPleineCD != null)
+                        towerEchangee.GetComponent<Tower>().BarreCdPouvoir.transform.position = new Vector3(x - 0.3f, y - 0.3f, -0.1f);
+                        if (towerEchangee.GetComponent<Tower>().BarreCdPouvoirPleineCD != null)
                         {
-                            valueTower.GetComponent<Tower>().BarreCdPouvoirPleineCD.transform.position = new Vector3(x, y - 0.3f, -0.11f);
+                            towerEchangee.GetComponent<Tower>().BarreCdPouvoirPleineCD.transform.position = new Vector3(x, y - 0.3f, -0.11f);
                         }
                     }
 
-                    if (valueTower.GetComponent<Tower>().Aura1 != null)
+                    if (towerEchangee.GetComponent<Tower>().Aura1 != null)
                     {
-                        valueTower.GetComponent<Tower>().Aura1.transform.position = new Vector3(x, y, -0.01f);
+                        towerEchangee.GetComponent<Tower>().Aura1.transform.position = new Vector3(x, y, -0.01f);
                     }
-                    if (valueTower.GetComponent<Tower>().Aura2 != null)
+                    if (towerEchangee.GetComponent<Tower>().Aura2 != null)
                     {
-                        valueTower.GetComponent<Tower>().Aura2.transform.position = new Vector3(x, y, -0.01f);
+                        towerEchangee.GetComponent<Tower>().Aura2.transform.position = new Vector3(x, y, -0.01f);
                     }
                 }
             }
@@ -99,19 +99,19 @@ public class ZoneDeplacement : MonoBehaviour
         //On libere l'ancienne case ou on y place la tour echangee
         foreach (GameObject c in Main.tabCase)
         {
-            // Second pass runs after the first so valueTower is known before the old cell is
+            // Second pass runs after the first so towerEchangee is known before the old cell is
             // written.
             if (c.transform.position.x == x)
             {
                 if (c.transform.position.y == y)
                 {
-                    if (!isGood)
+                    if (!echange)
                     {
                         c.GetComponent<Case>().CaseVide = true;
                     }
                     else
                     {
-                        c.GetComponent<Case>().Tower = valueTower;
+                        c.GetComponent<Case>().Tower = towerEchangee;
                     }
                 }
             }
