@@ -171,14 +171,13 @@ public class Enemy : MonoBehaviour {
         Vector3 taille = transform.GetChild(1).localScale;
         // The health bar is child index 1 and scales on y. Health 50 of 200 with a full size of 1
         // gives 0.25.
-        taille.y = ((float)PvActuel / (float)pv)*tailleBarreDeViePleine;
+        taille.y = ((float)PvActuel / pv)*tailleBarreDeViePleine;
         transform.GetChild(1).localScale = taille;
 
         //On instancie la position courante et celle prochaine pour que l'enemy avance vers nos waypoints de la map
         Vector3 pointCurrent = transform.position;
         // waypoints[0] is the spawn point, so there must be at least 2 waypoints.
         Vector3 pointNext = waypoints[currentWaypoint+1].transform.position;
-        float distace = Vector3.Distance(pointCurrent, pointNext);
 
         //l'enemy avance vers waypoints du chebin
         gameObject.transform.position = Vector3.MoveTowards(pointCurrent, pointNext, Time.deltaTime * vitesseActuel);

@@ -24,7 +24,7 @@ public class IconeCarreGrise : MonoBehaviour {
 		if(main.Gold >= tower.Prix){
             //Verification si le roi ou la reine sont deja presentes 
 		gameObject.GetComponent<SpriteRenderer>().enabled = ( tower.GetType().Name.Equals("Roi") && Main.roiPresent == true || 
-															  tower.GetType().Name.Equals("Dame") && Main.damePresente == true) ? true : false;//Permet d'afficher ou non l'icone
+															  tower.GetType().Name.Equals("Dame") && Main.damePresente == true);//Permet d'afficher ou non l'icone
         }
 		else{
             //Le cadre reste noir collé

@@ -81,8 +81,7 @@ public class Main : MonoBehaviour {
         //KeyCode pour activer ou stopper le mode vente grace à la touche S
         if(Input.GetKeyDown(KeyCode.S))
         {
-            if (modeVente
-            == true){
+            if (modeVente == true){
 			    modeVente = false;
 		    }
 		    else{

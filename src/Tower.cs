@@ -281,7 +281,7 @@ public abstract class Tower : MonoBehaviour
             {
                 // Integer division: refund is the price rounded down to a multiple of 20, then
                 // halved; for example, 1000 gives 500.
-                main.Gold += ((Prix) / 20) *10;
+                main.Gold += (Prix / 20) *10;
                 AudioSource.PlayClipAtPoint(sonVente, main.transform.position);
                 if (GetType().Name == "Roi") { Main.roiPresent = false; }
                 if (GetType().Name == "Dame") { Main.damePresente = false; }
